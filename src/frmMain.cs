@@ -56,7 +56,7 @@ namespace RarToAnyConverter
             iconList.ImageSize = new Size(16, 16);
             iconListManager = new IconListManager(iconList, IconReader.IconSize.Small);
 
-            Image img = Image.FromFile(Path.GetDirectoryName(Application.ExecutablePath) + "\\folder.png");
+            Image img = Image.FromFile(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "folder.png"));
             iconList.Images.Add(img);
 
             tvFileContents.ImageList = iconList;
@@ -69,7 +69,7 @@ namespace RarToAnyConverter
             iconList.ImageSize = new Size(16, 16);
             iconListManager = new IconListManager(iconList, IconReader.IconSize.Small);
 
-            Image img = Image.FromFile(Path.GetDirectoryName(Application.ExecutablePath) + "\\folder.png");
+            Image img = Image.FromFile(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "folder.png"));
             iconList.Images.Add(img);
 
             tvFileContents.ImageList = iconList;
