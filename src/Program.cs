@@ -9,7 +9,6 @@ namespace RarToAnyConverter
         static void Main(string[] args)
         {
             Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault(false);
             if (args.Length > 0)
                 Application.Run(new frmMain(args[0]));
             else

@@ -28,22 +28,21 @@ namespace SevenZip
         /// <summary>Packs the folder's contents, with paths relative to it.</summary>
         public void CompressDirectory(String directory, String archiveName, String password)
         {
-            Run(directory, archiveName, password, "*");
+            Run(archiveName, password, Path.Combine(directory, "*"));
         }
 
         public void CompressFiles(String archiveName, String fileFullName)
         {
-            Run(Path.GetDirectoryName(fileFullName), archiveName, null, Path.GetFileName(fileFullName));
+            Run(archiveName, null, fileFullName);
         }
 
-        void Run(String workingDirectory, String archiveName, String password, String names)
+        void Run(String archiveName, String password, String path)
         {
             String[] types = { "7z", "zip", "tar", "gzip" };
             String arguments = "a -y -bsp1 -t" + types[(int)ArchiveFormat] + (SelfExtracting ? " -sfx" : "")
                 + (password == null ? "" : " \"-p" + password.Replace("\"", "\\\"") + "\"")
-                + " -- \"" + Path.GetFullPath(archiveName) + "\" \"" + names + "\"";
+                + " -- \"" + archiveName + "\" \"" + path + "\"";
             ProcessStartInfo info = new ProcessStartInfo("7z", arguments);
-            info.WorkingDirectory = workingDirectory;
             info.UseShellExecute = false;
             info.RedirectStandardOutput = true;
             info.RedirectStandardError = true;
