@@ -1,29 +1,18 @@
 using System;
-using System.ComponentModel;
 using System.IO;
-using System.Windows.Forms;
 using SevenZip;
 
 namespace RarToAnyConverter
 {
     /// <summary>
-    /// Packs a folder's contents into a ZIP, 7Z, SFX or TAR.GZ archive on a background thread;
-    /// Finished and ExceptionOccured are raised on the thread that called Compress, and neither
-    /// after StopCompress.
+    /// Packs a folder's contents, with paths relative to it, into a ZIP, 7Z, SFX or TAR.GZ archive.
     /// </summary>
-    public class ArchiveCreater
+    public class ArchiveCreater : BackgroundOperation
     {
         String outputFile;
         String sourceFolder;
         String type;
         String password;
-        BackgroundWorker worker = new BackgroundWorker();
-        Boolean stopped = false;
-
-        public int PercentDone = 0;
-
-        public event FinishEventHandler Finished;
-        public event ExceptionOccuredHandler ExceptionOccured;
 
         public ArchiveCreater(String outputFile, String sourceFolder, String type, String password)
         {
@@ -31,26 +20,19 @@ namespace RarToAnyConverter
             this.sourceFolder = sourceFolder;
             this.type = type;
             this.password = password;
-            worker.WorkerSupportsCancellation = true;
-            worker.DoWork += worker_DoWork;
-            worker.RunWorkerCompleted += worker_RunWorkerCompleted;
         }
 
         public void Compress()
         {
-            worker.RunWorkerAsync();
+            Start();
         }
 
-        /// <summary>Returns once the 7z process has ended, so nothing more is written.</summary>
         public void StopCompress()
         {
-            stopped = true;
-            worker.CancelAsync();
-            while (worker.IsBusy)
-                Application.DoEvents();
+            Stop();
         }
 
-        void worker_DoWork(object sender, DoWorkEventArgs e)
+        protected override void DoWork()
         {
             SevenZipCompressor compressor = new SevenZipCompressor();
             compressor.Compressing += compressor_Compressing;
@@ -82,19 +64,6 @@ namespace RarToAnyConverter
         {
             PercentDone = e.PercentDone;
             e.Cancel = worker.CancellationPending;
-        }
-
-        void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
-        {
-            if (stopped)
-                return;
-            if (e.Error != null)
-            {
-                if (ExceptionOccured != null)
-                    ExceptionOccured(this, new ExceptionEventArgs(e.Error));
-            }
-            else if (Finished != null)
-                Finished(this, EventArgs.Empty);
         }
     }
 }
