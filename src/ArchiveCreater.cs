@@ -38,8 +38,11 @@ namespace RarToAnyConverter
             compressor.Compressing += compressor_Compressing;
             if (type == "TAR.GZ")
             {
-                // The tar is written beside the source folder, not in it, then gzipped.
-                String tarFile = sourceFolder + ".tar";
+                // The tar, named as the output without ".gz", is written in a folder beside the
+                // source folder, not in it, then gzipped.
+                String tarFolder = sourceFolder + ".tar";
+                String tarFile = Path.Combine(tarFolder, Path.GetFileNameWithoutExtension(outputFile));
+                Directory.CreateDirectory(tarFolder);
                 try
                 {
                     compressor.ArchiveFormat = OutArchiveFormat.Tar;
@@ -49,7 +52,7 @@ namespace RarToAnyConverter
                 }
                 finally
                 {
-                    File.Delete(tarFile);
+                    Directory.Delete(tarFolder, true);
                 }
             }
             else
