@@ -83,6 +83,7 @@ namespace RarToAnyConverter
             if (Password == null && archive.Entries.Any(entry => entry.IsEncrypted))
             {
                 AskPassword();
+                Close();
                 Open(OpenMode.List);
             }
             foreach (RarArchiveEntry entry in archive.Entries.Where(entry => !entry.IsDirectory))
