@@ -83,9 +83,8 @@ namespace RarToAnyConverter
                 ChangeState();
 
                 // Default output is the source path with its last extension swapped for ".zip",
-                // e.g. "C:\x\data.rar" becomes "C:\x\data.zip". A path with no dot makes
-                // LastIndexOf return -1 and Substring throw, which lands in the catch below.
-                String outName = txtSourceFile.Text.Substring(0, txtSourceFile.Text.LastIndexOf('.')) + ".zip";
+                // e.g. "C:\x\data.rar" becomes "C:\x\data.zip"; a name with no extension gets ".zip".
+                String outName = Path.ChangeExtension(txtSourceFile.Text, ".zip");
                 txtOutputFile.Text = outName;
                 rdoOutputZip.Checked = true;
             }
@@ -117,11 +116,19 @@ namespace RarToAnyConverter
             // Test is called right after opening in list mode, so a wrong password or damaged
             // archive throws here and the caller shows the open-failed message.
             unrar.Open(Unrar.OpenMode.List);
-            unrar.Test();
+            String[] fileList;
+            try
+            {
+                unrar.Test();
+                fileList = unrar.ListFiles();
+            }
+            finally
+            {
+                unrar.Close();
+            }
             TreeNode parentNode = null;
             String nodeKey;
             int foldercount = 0;
-            String[] fileList = unrar.ListFiles();
             TreeNode[] currentSearchResult;
             int imageIndex;
             
@@ -341,8 +348,8 @@ namespace RarToAnyConverter
                     ChangeState();
 
                     // Same default name rule as the command-line constructor: the last extension
-                    // is replaced by ".zip", and a name without a dot throws into the catch.
-                    String outName = txtSourceFile.Text.Substring(0, txtSourceFile.Text.LastIndexOf('.')) + ".zip";
+                    // is replaced by ".zip".
+                    String outName = Path.ChangeExtension(txtSourceFile.Text, ".zip");
                     txtOutputFile.Text = outName;
                     rdoOutputZip.Checked = true;
                 }
@@ -487,16 +494,14 @@ namespace RarToAnyConverter
                 int j = 1;
                 String path = txtOutputFile.Text;
                 int i = path.LastIndexOf('\\');
-                int k = path.LastIndexOf('.');
-                int l = path.Length;
                 String newPath = path;
 
                 while (true)
                 {
-                    // Inserts "-j" before the last dot and keeps the rest, so "out.zip" becomes
+                    // Inserts "-j" before the last extension and keeps it, so "out.zip" becomes
                     // "out-1.zip", then "out-2.zip" until a free name is found. With "a.tar.gz"
-                    // the last dot is before "gz", giving "a.tar-1.gz".
-                    newPath = path.Substring(0, k)+"-"+j+"."+path.Substring(k+1, l-k-1);
+                    // the last extension is ".gz", giving "a.tar-1.gz"; "out" becomes "out-1".
+                    newPath = Path.ChangeExtension(path, null)+"-"+j+Path.GetExtension(path);
                     if (!File.Exists(newPath))
                     {
                         txtOutputFile.Text = newPath;
@@ -513,7 +518,7 @@ namespace RarToAnyConverter
             // Lets the disabled controls and status text paint before the extraction setup starts.
             Application.DoEvents();
             // Each run extracts into its own folder under local app data named by the current tick
-            // count, so runs never share temp files; it is deleted after compression or on stop.
+            // count, so runs never share temp files; it is deleted after compression, on error or on stop.
             currentOutputFolder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData)+"\\"+Application.ProductName+ "\\temp\\"+DateTime.Now.Ticks;
             Directory.CreateDirectory(currentOutputFolder);
             // Null is passed when no source password was entered during listing.
@@ -616,13 +621,14 @@ namespace RarToAnyConverter
         }
 
         /// <summary>
-        /// Shared by extractor and creator. The message box is shown before the state is reset to
-        /// Starting, which clears the working objects and the temp folder reference, though not the
-        /// folder on disk.
+        /// Shared by extractor and creator. The message box is shown and the temp folder deleted
+        /// before the state is reset to Starting, which clears the working objects and the temp
+        /// folder reference.
         /// </summary>
         void extractor_ExceptionOccured(object sender, ExceptionEventArgs e)
         {
             MessageBox.Show("Error occured during operation. Make sure source and target files are accessible and not open in another application.\n\n(Error: " + e.ExceptionData.Message + ")", "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            Directory.Delete(currentOutputFolder, true);
             currentState = States.Starting;
             if (txtSourceFile.InvokeRequired)
             {
@@ -694,12 +700,12 @@ namespace RarToAnyConverter
                 if (txtOutputFile.Text.EndsWith(".tar.gz"))
                 {
                     // ".tar.gz" is a double extension, so its 7 characters are stripped as a
-                    // whole; LastIndexOf('.') would leave "name.tar".
+                    // whole; ChangeExtension would leave "name.tar".
                     txtOutputFile.Text = txtOutputFile.Text.Substring(0, txtOutputFile.Text.Length - 7) + ".zip";
                 }
                 else
                 {
-                    txtOutputFile.Text = txtOutputFile.Text.Substring(0, txtOutputFile.Text.LastIndexOf('.')) + ".zip";
+                    txtOutputFile.Text = Path.ChangeExtension(txtOutputFile.Text, ".zip");
                 }
             }
         }
@@ -713,7 +719,7 @@ namespace RarToAnyConverter
                     txtOutputFile.Text = txtOutputFile.Text.Substring(0, txtOutputFile.Text.Length - 7) + ".7z";
                 }
                 else
-                    txtOutputFile.Text = txtOutputFile.Text.Substring(0, txtOutputFile.Text.LastIndexOf('.')) + ".7z";
+                    txtOutputFile.Text = Path.ChangeExtension(txtOutputFile.Text, ".7z");
             }
         }
 
@@ -726,7 +732,7 @@ namespace RarToAnyConverter
                     txtOutputFile.Text = txtOutputFile.Text.Substring(0, txtOutputFile.Text.Length - 7) + ".tar.gz";
                 }
                 else
-                    txtOutputFile.Text = txtOutputFile.Text.Substring(0, txtOutputFile.Text.LastIndexOf('.')) + ".tar.gz";
+                    txtOutputFile.Text = Path.ChangeExtension(txtOutputFile.Text, ".tar.gz");
             }
             // Choosing tar.gz always clears and disables the password, even when the name is
             // empty.
@@ -743,7 +749,7 @@ namespace RarToAnyConverter
                     txtOutputFile.Text = txtOutputFile.Text.Substring(0, txtOutputFile.Text.Length - 7) + ".exe";
                 }
                 else
-                    txtOutputFile.Text = txtOutputFile.Text.Substring(0, txtOutputFile.Text.LastIndexOf('.')) + ".exe";
+                    txtOutputFile.Text = Path.ChangeExtension(txtOutputFile.Text, ".exe");
             }
         }
 

@@ -39,7 +39,7 @@ namespace SevenZip
         void Run(String archiveName, String password, String path)
         {
             String[] types = { "7z", "zip", "tar", "gzip" };
-            String arguments = "a -y -bsp1 -t" + types[(int)ArchiveFormat] + (SelfExtracting ? " -sfx" : "")
+            String arguments = "a -y -bsp1 -sae -t" + types[(int)ArchiveFormat] + (SelfExtracting ? " -sfx" : "")
                 + (password == null ? "" : " \"-p" + password.Replace("\"", "\\\"") + "\"")
                 + " -- \"" + archiveName + "\" \"" + path + "\"";
             ProcessStartInfo info = new ProcessStartInfo("7z", arguments);

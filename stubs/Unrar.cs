@@ -61,12 +61,14 @@ namespace RarToAnyConverter
             }
             catch (CryptographicException) when (Password == null)
             {
+                Close();
                 AskPassword();
                 Open(openMode);
                 return;
             }
             // The part after the last one found is the missing one: "x.part02.rar" -> "x.part03.rar".
             String lastVolume = archive.Volumes.Last().FileName;
+            Close();
             MissingVolumeEventArgs e = new MissingVolumeEventArgs();
             e.VolumeName = Regex.Replace(lastVolume, @"\d+(?=\.rar$)", m => (int.Parse(m.Value) + 1).ToString(new String('0', m.Length)));
             if (MissingVolume != null)

@@ -71,14 +71,16 @@ namespace RarToAnyConverter.Tests
             }
         }
 
-        [Fact]
-        public void Convert_OntoAnExistingFile_WritesMinusOneBeforeTheExtension()
+        [Theory]
+        [InlineData("out.zip", "out-1.zip")]
+        [InlineData("out", "out-1")]
+        public void Convert_OntoAnExistingFile_WritesMinusOneBeforeTheExtension(String name, String free)
         {
-            File.WriteAllText(Path.Combine(folder, "out.zip"), "taken");
-            frmMain form = StartConvert("Rar.rar", "rdoOutputZip", Path.Combine(folder, "out.zip"), null);
-            Assert.Equal(Path.Combine(folder, "out-1.zip"), Get<TextBox>(form, "txtOutputFile").Text);
+            File.WriteAllText(Path.Combine(folder, name), "taken");
+            frmMain form = StartConvert("Rar.rar", "rdoOutputZip", Path.Combine(folder, name), null);
+            Assert.Equal(Path.Combine(folder, free), Get<TextBox>(form, "txtOutputFile").Text);
             Assert.Empty(WaitFor(() => State(form) == "Completed Successfully!"));
-            Assert.True(File.Exists(Path.Combine(folder, "out-1.zip")));
+            Assert.True(File.Exists(Path.Combine(folder, free)));
         }
 
         [Fact]
@@ -108,7 +110,7 @@ namespace RarToAnyConverter.Tests
             Assert.Equal(new[] { "Error!" }, WaitFor(() => Get<Button>(form, "btnConvert").Enabled));
             Assert.Null(Get<RarExtractor>(form, "extractor"));
             Assert.False(File.Exists(Path.Combine(folder, "gone.zip")));
-            Directory.Delete(tempFolder, true);
+            Assert.False(Directory.Exists(tempFolder));
         }
 
         [Theory]

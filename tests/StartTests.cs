@@ -85,6 +85,9 @@ namespace RarToAnyConverter.Tests
             Get<RadioButton>(form, "rdoOutputTarGz").Checked = true;
             Get<RadioButton>(form, "rdoOutputZip").Checked = true;
             Assert.Equal("/out/my.data.zip", output.Text);
+            output.Text = "/out/mine";
+            Get<RadioButton>(form, "rdoOutput7Zip").Checked = true;
+            Assert.Equal("/out/mine.7z", output.Text);
         }
     }
 }
