@@ -494,6 +494,8 @@ namespace RarToAnyConverter
                 int j = 1;
                 String path = txtOutputFile.Text;
                 int i = path.LastIndexOf('\\');
+                String stem = Path.ChangeExtension(path, null);
+                String extension = Path.GetExtension(path);
                 String newPath = path;
 
                 while (true)
@@ -501,7 +503,7 @@ namespace RarToAnyConverter
                     // Inserts "-j" before the last extension and keeps it, so "out.zip" becomes
                     // "out-1.zip", then "out-2.zip" until a free name is found. With "a.tar.gz"
                     // the last extension is ".gz", giving "a.tar-1.gz"; "out" becomes "out-1".
-                    newPath = Path.ChangeExtension(path, null)+"-"+j+Path.GetExtension(path);
+                    newPath = stem+"-"+j+extension;
                     if (!File.Exists(newPath))
                     {
                         txtOutputFile.Text = newPath;
