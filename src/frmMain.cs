@@ -676,7 +676,7 @@ namespace RarToAnyConverter
                 if (extractor != null)
                 {
                     lblProgressVal.Text = extractor.PercentDone.ToString() + "%";
-                    progress.Value = (int)extractor.PercentDone;
+                    progress.Value = extractor.PercentDone;
                 }
             }
             else
@@ -685,7 +685,7 @@ namespace RarToAnyConverter
                 if (archiveCreater != null)
                 {
                     lblProgressVal.Text = archiveCreater.PercentDone.ToString() + "%";
-                    progress.Value = (int)archiveCreater.PercentDone;
+                    progress.Value = archiveCreater.PercentDone;
                 }
             }
         }
