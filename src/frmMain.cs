@@ -84,8 +84,7 @@ namespace RarToAnyConverter
 
                 // Default output is the source path with its last extension swapped for ".zip",
                 // e.g. "C:\x\data.rar" becomes "C:\x\data.zip"; a name with no extension gets ".zip".
-                String outName = Path.ChangeExtension(txtSourceFile.Text, ".zip");
-                txtOutputFile.Text = outName;
+                txtOutputFile.Text = Path.ChangeExtension(txtSourceFile.Text, ".zip");
                 rdoOutputZip.Checked = true;
             }
             catch (Exception)
@@ -128,7 +127,6 @@ namespace RarToAnyConverter
             }
             TreeNode parentNode = null;
             String nodeKey;
-            int foldercount = 0;
             TreeNode[] currentSearchResult;
             int imageIndex;
             
@@ -176,7 +174,6 @@ namespace RarToAnyConverter
                 }
                 // Reset so the next entry's walk starts again from the root collection.
                 parentNode = null;
-                foldercount++;
             }
         }
 
@@ -349,8 +346,7 @@ namespace RarToAnyConverter
 
                     // Same default name rule as the command-line constructor: the last extension
                     // is replaced by ".zip".
-                    String outName = Path.ChangeExtension(txtSourceFile.Text, ".zip");
-                    txtOutputFile.Text = outName;
+                    txtOutputFile.Text = Path.ChangeExtension(txtSourceFile.Text, ".zip");
                     rdoOutputZip.Checked = true;
                 }
                 catch (Exception)
@@ -493,7 +489,6 @@ namespace RarToAnyConverter
             {
                 int j = 1;
                 String path = txtOutputFile.Text;
-                int i = path.LastIndexOf('\\');
                 String stem = Path.ChangeExtension(path, null);
                 String extension = Path.GetExtension(path);
                 String newPath = path;
