@@ -49,13 +49,14 @@ namespace RarToAnyConverter
 
         /// <summary>
         /// Both modes read the headers; an archive whose names are encrypted asks for the password
-        /// here, and a volume set that lacks a part raises MissingVolume and throws.
+        /// here, and a volume set that lacks a part raises MissingVolume and throws. Whenever Open
+        /// fails, the archive is closed first.
         /// </summary>
         public void Open(OpenMode openMode)
         {
+            archive = RarArchive.Open(archivePath, new ReaderOptions { Password = Password });
             try
             {
-                archive = RarArchive.Open(archivePath, new ReaderOptions { Password = Password });
                 if (archive.IsComplete)
                     return;
             }
@@ -65,6 +66,11 @@ namespace RarToAnyConverter
                 AskPassword();
                 Open(openMode);
                 return;
+            }
+            catch
+            {
+                Close();
+                throw;
             }
             // The part after the last one found is the missing one: "x.part02.rar" -> "x.part03.rar".
             String lastVolume = archive.Volumes.Last().FileName;
